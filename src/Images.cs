@@ -31,6 +31,14 @@ internal sealed class Images
 		Images.resourceCulture = value;
 	}
 
+	/// <summary>
+	/// Blank placeholder: the icon's art is not in the repository.
+	/// </summary>
+	internal static Bitmap WLAN_transparent
+	{
+		get { return new Bitmap(24, 24); }
+	}
+
 	internal static Bitmap Image01()
 	{
 		return (Bitmap)Images.GetResourceManager().GetObject(Strings.Get(293722617), Images.resourceCulture);

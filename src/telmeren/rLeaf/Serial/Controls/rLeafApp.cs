@@ -33,6 +33,11 @@ namespace telmeren.rLeaf.Serial.Controls
         /// The is run
         /// </summary>
         private          bool                                                isRun;
+
+        /// <summary>
+        /// Number of modules, read and set by the properties dialog (1 to 8).
+        /// </summary>
+        public byte NumberOfModules = 1;
      
 
         /// <summary>
@@ -41,6 +46,7 @@ namespace telmeren.rLeaf.Serial.Controls
         public rLeafApp()
         {
             InitializeComponent();
+            propertyGrid = new PropertiesForms(this);
 
             // Goes through the setter, which has nothing to unhook yet because no device is
             // attached.
@@ -62,6 +68,15 @@ namespace telmeren.rLeaf.Serial.Controls
             sliderThumb3.Value = Targets.M5_Left;
             sliderWristSide.Value = Targets.M6_Left;
             sliderWrist.Value = Targets.M7_Left;
+
+            // Hooked only now, so loading the sliders does not overwrite Targets.
+            sliderFinger.ValueChanged += SliderValueChanged;
+            sliderWhist.ValueChanged += SliderValueChanged;
+            sliderThumb1.ValueChanged += SliderValueChanged;
+            sliderThumb2.ValueChanged += SliderValueChanged;
+            sliderThumb3.ValueChanged += SliderValueChanged;
+            sliderWristSide.ValueChanged += SliderValueChanged;
+            sliderWrist.ValueChanged += SliderValueChanged;
 
             // Set before the timer starts so that the first tick sends the initial positions once
             // a device is attached.

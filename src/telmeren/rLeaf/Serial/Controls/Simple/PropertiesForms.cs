@@ -6,7 +6,7 @@ using telmeren.rLeaf.Serial;
 namespace telmeren.rLeaf.Serial.Controls.Simple
 {
     /// <summary>
-    /// Settings window for one rLeafControl. Closing only hides it, so the same instance and its
+    /// Settings window for one rLeafApp. Closing only hides it, so the same instance and its
     /// state are reused each time it is shown.
     /// </summary>
     public class PropertiesForms : Form
@@ -16,7 +16,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         /// Set only by the second constructor. Every handler except the module count one
         /// dereferences it without a null check.
         /// </summary>
-        rLeafControl rLeaf;
+        rLeafApp rLeaf;
         /// <summary>
         /// Set by Reset, so the device search in Shown runs only on the first showing.
         /// </summary>
@@ -30,7 +30,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
             InitializeComponent();
         }
 
-        public PropertiesForms(rLeafControl rLeaf)
+        public PropertiesForms(rLeafApp rLeaf)
             : this()
         {
             this.rLeaf = rLeaf;
@@ -113,7 +113,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                 this.Enabled = false;
                 this.Text += " (Searching for connected Arduinos...)";
                 this.Reset();
-                int separatorIndex = this.Text.IndexOf('|');
+                int separatorIndex = this.Text.IndexOf(" (Searching for connected Arduinos...)");
                 if (separatorIndex >= 0)
                     this.Text = this.Text.Remove(separatorIndex);
                 this.Enabled = true;
