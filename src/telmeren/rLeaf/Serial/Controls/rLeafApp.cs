@@ -114,6 +114,8 @@ namespace telmeren.rLeaf.Serial.Controls
                 {
                     arduino.ConnectionStatusChanged += OnConnectionStatusChanged;
                     arduino.TargetReached           += OnTargetReached;
+                    // The board may have answered before the handlers were hooked.
+                    OnConnectionStatusChanged(this, EventArgs.Empty);
                 }
 
 
