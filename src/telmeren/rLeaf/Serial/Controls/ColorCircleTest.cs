@@ -41,14 +41,16 @@ namespace telmeren.rLeaf.Serial.Controls
 
         private void TargetUpDown_ValueChanged(object sender, EventArgs e)
         {
-            colorCircle.ValueTarget = (byte)targetUpDown.Value;
+            // Cast through int: a decimal cast to byte throws above 255 (the boxes go to 1024), and an
+            // int wraps as the dial's own casts do.
+            colorCircle.ValueTarget = (byte)(int)targetUpDown.Value;
             colorCircle.Invalidate();
         }
 
         private void ValueUpDown_ValueChanged(object sender, EventArgs e)
         {
             if (animating) return;
-            colorCircle.Value = (byte)valueUpDown.Value;
+            colorCircle.Value = (byte)(int)valueUpDown.Value;
             colorCircle.Invalidate();
         }
 
