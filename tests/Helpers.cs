@@ -46,7 +46,6 @@ sealed class Peer : IDisposable
         return new Peer("socat", "PTY,link=" + a + line + " PTY,link=" + b + line, a, b);
     }
 
-    public override string ToString() { lock (lines) return string.Join("\n", lines); }
     public bool Printed(string line)
     {
         lock (lines)
@@ -73,7 +72,7 @@ static class Wait
         var watch = Stopwatch.StartNew();
         while (!condition())
         {
-            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out " + new StackTrace(true));
+            Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
             Application.DoEvents();
             Thread.Sleep(10);
         }
