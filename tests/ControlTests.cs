@@ -25,7 +25,7 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void Module_buttons_step_by_5_within_Min_and_Max()
+    public void Module_buttons_and_wheel_step_by_5_within_Min_and_Max()
     {
         var module = Shown(new Module { Size = new Size(78, 300) });
         var up = Inside.Get<Button>(module, "btn_Up");
@@ -46,6 +46,13 @@ public class ControlTests : IDisposable
         module.Value = 200;
         Assert.Equal(95, module.Value);
         module.Value = 0;
+        Assert.Equal(5, module.Value);
+
+        module.Min = 0;
+        module.Value = 3;
+        Inside.Call(module, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 39, 150, -120));
+        Assert.Equal(0, module.Value);
+        Inside.Call(module, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 39, 150, 120));
         Assert.Equal(5, module.Value);
     }
 
@@ -95,7 +102,7 @@ public class ControlTests : IDisposable
     }
 
     [Fact]
-    public void ColorCircle_reports_a_changed_target_once_and_resets_to_75()
+    public void ColorCircle_clamps_a_dragged_target_reports_it_once_and_resets_to_75()
     {
         var circle = Shown(new ColorCircle { Size = new Size(200, 200) });
         int changes = 0;
@@ -108,6 +115,15 @@ public class ControlTests : IDisposable
         circle.Reset();
         Assert.Equal(75, circle.ValueTarget);
         Assert.Equal(2, changes);
+
+        circle.ValueTarget = 0;
+        Inside.Call(circle, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+        Inside.Call(circle, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 105, 0));
+        Assert.Equal(0, circle.ValueTarget);
+        Inside.Call(circle, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 100, 0, 0));
+        Assert.Equal(210, circle.ValueTarget);
+        circle.ValueTarget = 2000;
+        Assert.Equal(1024, circle.ValueTarget);
     }
 
     [Fact]
@@ -115,7 +131,9 @@ public class ControlTests : IDisposable
     {
         var test = Shown(new ColorCircleTest());
         var circle = Inside.Get<ColorCircle>(test, "colorCircle");
-        var levels = new List<byte> { circle.Value };
+        Assert.Equal(800, circle.ValueTarget);
+        Inside.Get<NumericUpDown>(test, "valueUpDown").Value = 760;
+        var levels = new List<int> { circle.Value };
         circle.Invalidated += (s, e) => { if (circle.Value != levels.Last()) levels.Add(circle.Value); };
 
         test.Start();

@@ -103,7 +103,7 @@
           foreach (var p in presets)
           {
             info.Presets.Add(
-              new Preset(p.Attribute("ID").Value, Array.ConvertAll(p.Value.Split(new char[] { ';' }), byte.Parse))
+              new Preset(p.Attribute("ID").Value, Array.ConvertAll(p.Value.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries), byte.Parse))
             );
           }
         }

@@ -16,8 +16,8 @@ namespace telmeren.rLeaf.Serial.Controls
         public float ValueMin = 0;
         public float ValueMax = 1024;
 
-        private byte valueTarget = 0;
-        private byte value = 50;
+        private int valueTarget = 0;
+        private int value = 50;
 
         private Timer animationTimer = new Timer();
         private float rotation = 0;
@@ -65,30 +65,30 @@ namespace telmeren.rLeaf.Serial.Controls
 
         #region properties
 
-        public byte ValueTarget
+        public int ValueTarget
         {
             get => valueTarget;
-            // Starting the timer keeps the stripe turning until Value reaches this target. An
-            // unchanged result does nothing, so no event or repaint follows.
+            // The timer keeps the stripe turning until Value reaches this target; a target equal
+            // to Value stops it. An unchanged result does nothing, so no event or repaint follows.
             set
             {
-                byte clamped = (byte)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
+                int clamped = (int)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
                 if (clamped != valueTarget)
                 {
                     valueTarget = clamped;
-                    animationTimer.Start();
+                    animationTimer.Enabled = valueTarget != this.value;
                     OnValueTargetChanged(EventArgs.Empty);
                     Invalidate();
                 }
             }
         }
 
-        public byte Value
+        public int Value
         {
             get => this.value;
             set
             {
-                byte clamped = (byte)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
+                int clamped = (int)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
                 if (clamped != this.value)
                 {
                     this.value = clamped;
@@ -120,20 +120,21 @@ namespace telmeren.rLeaf.Serial.Controls
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             var outerBounds = circleBounds;
-            e.Graphics.FillEllipse(new SolidBrush(colorScale.GetColor(ValueTarget)), outerBounds);
+            using (var brush = new SolidBrush(colorScale.GetColor(ValueTarget))) e.Graphics.FillEllipse(brush, outerBounds);
 
             var innerBounds = circleBounds;
             // Shrinks by a fifth of the control on each side. At 209 wide the 205 circle leaves a
             // 123 disc.
             innerBounds.Inflate(new Size((int)(-Width / 5.0f), (int)(-Height / 5.0f)));
 
-            e.Graphics.FillEllipse(new SolidBrush(colorScale.GetColor(Value)), innerBounds);
+            using (var brush = new SolidBrush(colorScale.GetColor(Value))) e.Graphics.FillEllipse(brush, innerBounds);
 
             var clipPath = new System.Drawing.Drawing2D.GraphicsPath();
             clipPath.AddEllipse(circleBounds);
             // The stripe is as wide as the control, so this clip keeps its ends inside the circle.
-            // The clip also stays in force for the text.
-            e.Graphics.Clip = new Region(clipPath);
+            // The clip also stays in force for the text. The Graphics keeps its own copy of it.
+            using (var clip = new Region(clipPath)) e.Graphics.Clip = clip;
+            clipPath.Dispose();
 
             // Integer division: 209 high gives a 20 pixel stripe and a 40 point label, or 80 while
             // the pointer is over the dial.
@@ -141,7 +142,7 @@ namespace telmeren.rLeaf.Serial.Controls
             e.Graphics.TranslateTransform(Width / 2.0f, Height / 2.0f);
             e.Graphics.RotateTransform(rotation);
 
-            e.Graphics.FillRectangle(new SolidBrush(colorScale.GetColor(Value)), new RectangleF(-Width / 2.0f, -(barHeight / 2), Width, barHeight));
+            using (var brush = new SolidBrush(colorScale.GetColor(Value))) e.Graphics.FillRectangle(brush, new RectangleF(-Width / 2.0f, -(barHeight / 2), Width, barHeight));
 
             e.Graphics.ResetTransform();
 
@@ -149,7 +150,8 @@ namespace telmeren.rLeaf.Serial.Controls
             // A target of 90 shows 90 / 1024 * 100 = 8.8, printed as "9".
             var text = (ValueTarget / (ValueMax - ValueMin) * 100).ToString("0");
             var textSize = e.Graphics.MeasureString(text, font);
-            e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), new PointF((Width - textSize.Width) / 2.0f, (Height - textSize.Height) / 2.0f));
+            e.Graphics.DrawString(text, font, Brushes.Black, new PointF((Width - textSize.Width) / 2.0f, (Height - textSize.Height) / 2.0f));
+            font.Dispose();
         }
 
         protected override void OnResize(EventArgs e)
@@ -173,7 +175,7 @@ namespace telmeren.rLeaf.Serial.Controls
         {
             base.OnMouseMove(e);
             // Each pixel of downward drag lowers the target by 2, and upward drag raises it.
-            if (dragging) { ValueTarget -= (byte)((e.Y - lastMousePosition.Y) * 2); lastMousePosition = new System.Drawing.PointF(e.X, e.Y); }
+            if (dragging) { ValueTarget -= (int)((e.Y - lastMousePosition.Y) * 2); lastMousePosition = new System.Drawing.PointF(e.X, e.Y); }
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -185,7 +187,7 @@ namespace telmeren.rLeaf.Serial.Controls
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             // A standard wheel notch of 120 moves the target by 12.
-            if (mouseOver) ValueTarget += (byte)((e.Delta / 10));
+            if (mouseOver) ValueTarget += e.Delta / 10;
             base.OnMouseWheel(e);
         }
 
@@ -205,6 +207,7 @@ namespace telmeren.rLeaf.Serial.Controls
 
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             mouseOver = false;
             Invalidate();
         }
@@ -219,6 +222,7 @@ namespace telmeren.rLeaf.Serial.Controls
             {
                 components.Dispose();
             }
+            if (disposing) animationTimer.Dispose();
             base.Dispose(disposing);
         }
 

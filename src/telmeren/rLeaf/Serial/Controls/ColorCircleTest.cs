@@ -30,9 +30,8 @@ namespace telmeren.rLeaf.Serial.Controls
         private void Timer_Tick(object sender, EventArgs e)
         {
             if (colorCircle.Value == colorCircle.ValueTarget) { timer.Stop(); animating = false; return; }
-            // Steps by the sign of the gap. A step of -1 becomes 255 as a byte, and the sum wraps
-            // back: 50 + 255 = 305 gives 49.
-            colorCircle.Value += (byte)((colorCircle.ValueTarget - colorCircle.Value) / Math.Abs(colorCircle.ValueTarget - colorCircle.Value));
+            // Steps by the sign of the gap, 1 or -1.
+            colorCircle.Value += (colorCircle.ValueTarget - colorCircle.Value) / Math.Abs(colorCircle.ValueTarget - colorCircle.Value);
             // This raises ValueUpDown_ValueChanged, which writes the same level back. The dial
             // ignores an unchanged value.
             valueUpDown.Value = colorCircle.Value;
@@ -41,16 +40,14 @@ namespace telmeren.rLeaf.Serial.Controls
 
         private void TargetUpDown_ValueChanged(object sender, EventArgs e)
         {
-            // Cast through int: a decimal cast to byte throws above 255 (the boxes go to 1024), and an
-            // int wraps as the dial's own casts do.
-            colorCircle.ValueTarget = (byte)(int)targetUpDown.Value;
+            colorCircle.ValueTarget = (int)targetUpDown.Value;
             colorCircle.Invalidate();
         }
 
         private void ValueUpDown_ValueChanged(object sender, EventArgs e)
         {
             if (animating) return;
-            colorCircle.Value = (byte)(int)valueUpDown.Value;
+            colorCircle.Value = (int)valueUpDown.Value;
             colorCircle.Invalidate();
         }
 

@@ -96,7 +96,10 @@ namespace telmeren.rLeaf.Serial.Controls
             set
             {
                 // The control owns the assigned device. A replaced instance is unhooked and
-                // disposed here, and Dispose in the designer file releases the current one.
+                // disposed here, and Dispose in the designer file releases the current one. The
+                // device already held is kept as it is.
+                if (ReferenceEquals(arduino, value))
+                    return;
                 if (arduino != null)
                 {
                     arduino.ConnectionStatusChanged -= OnConnectionStatusChanged;

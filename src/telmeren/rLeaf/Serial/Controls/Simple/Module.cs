@@ -50,8 +50,8 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         }
 
         /// <summary>
-        /// Lowering Max below Value clamps it without raising ValueChanged or moving the knob
-        /// rectangle. Min behaves the same way.
+        /// Lowering Max below Value clamps it without raising ValueChanged. Min behaves the same
+        /// way. Either moves the knob to match the new range.
         /// </summary>
         public byte Max
         {
@@ -65,6 +65,8 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                     this.value = maxValue;
                     Invalidate();
                 }
+                this.UpdateSliderRectPos();
+                this.Invalidate();
             }
         }
         public byte Min
@@ -79,6 +81,8 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                     this.value = minValue;
                     Invalidate();
                 }
+                this.UpdateSliderRectPos();
+                this.Invalidate();
             }
         }
 
@@ -218,7 +222,8 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
             gpBar.AddArc(rectBar.X + rectBar.Width - radiusBar * 2 - 1, rectBar.Y + rectBar.Height - 2 * radiusBar - 1, radiusBar * 2, radiusBar * 2, 0, 90);
             gpBar.AddArc(rectBar.X, rectBar.Y + rectBar.Height - 2 * radiusBar - 1, radiusBar * 2, radiusBar * 2, 90, 90);
 
-            g.FillPath(new SolidBrush(barColor), gpBar);
+            using (SolidBrush brush = new SolidBrush(barColor)) g.FillPath(brush, gpBar);
+            gpBar.Dispose();
             #endregion
 
             #region Slider
@@ -232,7 +237,8 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
             gpSlider.AddArc(SXPos + widthSlider - 2 * radiusSlider, SYPos + heightSlider - 2 * radiusSlider, radiusSlider * 2, radiusSlider * 2, 0, 90);
             gpSlider.AddArc(SXPos, SYPos + heightSlider - 2 * radiusSlider, radiusSlider * 2, radiusSlider * 2, 90, 90);
 
-            g.FillPath(mouseOverSlider ? new SolidBrush(Color.Orange) : new SolidBrush(slideColor), gpSlider);
+            using (SolidBrush brush = new SolidBrush(mouseOverSlider ? Color.Orange : slideColor)) g.FillPath(brush, gpSlider);
+            gpSlider.Dispose();
             #endregion
 
             #region Content        
@@ -376,10 +382,9 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            // One notch is 120 and moves the value by 5; partial deltas round to 0. Scrolling down
-            // relies on unchecked byte wrap: -5 casts to 251, and adding it subtracts 5 modulo
-            // 256, so 50 becomes 45 before the setter clamps.
-            this.Value += (byte)(e.Delta / 120 * 5);
+            // One notch is 120 and moves the value by 5; partial deltas round to 0. The sum is an
+            // int, clamped to Min..Max as the buttons do, so it cannot wrap past 0 or 255.
+            this.Value = (byte)Math.Max((int)minValue, Math.Min((int)maxValue, this.Value + e.Delta / 120 * 5));
         }
         #endregion
 

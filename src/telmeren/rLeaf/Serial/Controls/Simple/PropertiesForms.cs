@@ -127,7 +127,9 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                 this.statusLED_CalibrationState.Value = false;
                 this.statusLED_CalibrationState.Show();
                 // The handler is attached before the command is sent, so a completion raised
-                // during the call is not missed. The LED turns on when it fires.
+                // during the call is not missed. The LED turns on when it fires. Removing it first
+                // keeps repeated clicks from attaching it more than once.
+                rLeaf.Arduino.CalibrationFinished -= new rLeaf.CalibrationFinished_EventHandler(Arduino_CalibrationFinished);
                 rLeaf.Arduino.CalibrationFinished += new rLeaf.CalibrationFinished_EventHandler(Arduino_CalibrationFinished);
                 rLeaf.Arduino.CalibHallSensor();
             }
@@ -146,6 +148,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                 this.statusLED_ResetState.Show();
                 // Same pattern as calibration: the LED is shown off and turned on by
                 // ResetFinished.
+                rLeaf.Arduino.ResetFinished -= new rLeaf.ResetFinished_EventHandler(Arduino_ResetFinished);
                 rLeaf.Arduino.ResetFinished += new rLeaf.ResetFinished_EventHandler(Arduino_ResetFinished);
                 rLeaf.Arduino.ResetHallSensor();
             }
