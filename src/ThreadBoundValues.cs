@@ -1,10 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Threading;
 
 internal static class ThreadBoundValues
 {
-    internal sealed class ThreadBoundValue : ValueBase<int>, IStatusSource, IValue<int>, ICommandSink, IDeviceState
+    internal sealed class ThreadBoundValue : IEnumerable<int>, IEnumerable, IEnumerator<int>, IDisposable, IEnumerator
     {
         private int State;
         private int ThreadId;
