@@ -57,7 +57,7 @@ public class AppTests : IDisposable
             Wait.Until(() => board.Printed(Targets(20, 40, 65, 90, 65, 40, 20)));
 
             Inside.Call(Inside.Get<Control>(app, "buttonValue2"), "OnClick", EventArgs.Empty);
-            Assert.True(Inside.Get<PropertiesForms>(app, "propertyGrid").Visible);
+            Assert.True(Inside.Get<PropertiesForms>(app, "propertiesForms").Visible);
 
             using (Peer.Board("/dev/ttyUSB92"))
             {

@@ -18,21 +18,21 @@ namespace telmeren.rLeaf.Serial.Controls
         /// </summary>
         private readonly Timer                                               _timer = new Timer();
         /// <summary>
-        /// The propperties forms
+        /// The properties forms
         /// </summary>
-        private          PropertiesForms                                     propertyGrid;
+        private          PropertiesForms                                     propertiesForms;
         /// <summary>
         /// The arduino
         /// </summary>
         private          rLeaf                                               arduino;
         /// <summary>
-        /// The is moving
+        /// The targets
         /// </summary>
-        private          MotorValues                                         isMoving;
+        private          MotorValues                                         targets;
         /// <summary>
-        /// The is run
+        /// The targets changed since they were last sent
         /// </summary>
-        private          bool                                                isRun;
+        private          bool                                                targetsChanged;
 
         /// <summary>
         /// Number of modules, read and set by the properties dialog (1 to 8).
@@ -46,13 +46,13 @@ namespace telmeren.rLeaf.Serial.Controls
         public rLeafApp()
         {
             InitializeComponent();
-            propertyGrid = new PropertiesForms(this);
+            propertiesForms = new PropertiesForms(this);
 
             // Goes through the setter, which has nothing to unhook yet because no device is
             // attached.
             Arduino = null;
         
-            isMoving = new MotorValues(50);
+            targets = new MotorValues(50);
 
             // Targets go out at most once per 250 ms tick, however often the sliders change in
             // between.
@@ -80,7 +80,7 @@ namespace telmeren.rLeaf.Serial.Controls
 
             // Set before the timer starts so that the first tick sends the initial positions once
             // a device is attached.
-            isRun = true;
+            targetsChanged = true;
             _timer.Start();
         }
 
@@ -146,7 +146,7 @@ namespace telmeren.rLeaf.Serial.Controls
         /// </value>
         public MotorValues Targets
         {
-            get { return isMoving; }
+            get { return targets; }
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace telmeren.rLeaf.Serial.Controls
         {
             // Replaces the whole object, so Targets and later slider writes refer to the new
             // instance rather than the one the sliders were loaded from.
-            isMoving = e;  
+            targets = e;  
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace telmeren.rLeaf.Serial.Controls
         /// <param name="e">The e.</param>
         private void buttonValue2_Click(object sender, EventArgs e)
         {
-            propertyGrid.Show();
-            propertyGrid.BringToFront();
+            propertiesForms.Show();
+            propertiesForms.BringToFront();
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace telmeren.rLeaf.Serial.Controls
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void OnTimer(object sender, EventArgs e)
         {
-            if (isRun && Arduino != null)
+            if (targetsChanged && Arduino != null)
             {
                 // Values are read from the sliders, not from Targets. The float values are
                 // truncated to bytes, so 65.7 becomes 65. The eighth motor is always sent as 0.
@@ -198,7 +198,7 @@ namespace telmeren.rLeaf.Serial.Controls
 
                 // Sends once per change. Only construction and SliderValueChanged set the flag
                 // again.
-                isRun               = false;
+                targetsChanged      = false;
                 LEDAnimation.Value  = false;
             }
         }
@@ -229,7 +229,7 @@ namespace telmeren.rLeaf.Serial.Controls
             Targets.M8_Right    = 0;
 
             // Marks the targets for sending on the next timer tick.
-            isRun = true;
+            targetsChanged = true;
         }
 
         /// <summary>
