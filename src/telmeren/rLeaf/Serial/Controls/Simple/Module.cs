@@ -144,11 +144,11 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
 
                     this.UpdateSliderRectPos();
 
-                    // changed is true only during a mouse drag. With the flag false this fires
+                    // dragging is true only during a mouse drag. With the flag false this fires
                     // only for drag changes; with it true, only for changes outside a drag, and
                     // OnMouseUp reports the drag itself. Handlers receive null as the event
                     // argument.
-                    if (changed != OnlyUpdateValueOnMouseUp)
+                    if (dragging != OnlyUpdateValueOnMouseUp)
                         OnValueChanged(null);
                 }
 
@@ -299,16 +299,16 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         /// <summary>
         /// True from mouse down to mouse up, marking a drag in progress.
         /// </summary>
-        bool changed = false;
+        bool dragging = false;
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            changed = true;
+            dragging = true;
 
             // Inverse of UpdateSliderRectPos: y is how many value steps the pointer lies below
             // Max. A click at rectBar.Y + radiusBar gives y 0, and so Max.
-            float y = (float)(e.Y - rectBar.Y - radiusBar) / (rectBar.Height - 1 - 2 * radiusBar) * (maxValue - minValue);
+            float y = (e.Y - rectBar.Y - radiusBar) / (rectBar.Height - 1 - 2 * radiusBar) * (maxValue - minValue);
 
             // Clamping before the byte cast stops pointers above or below the bar from wrapping.
             // The cast truncates the fraction.
@@ -319,7 +319,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
             if (OnlyUpdateValueOnMouseUp)
                 OnValueChanged(null);
 
-            changed = false;
+            dragging = false;
             Invalidate();
             base.OnMouseUp(e);
         }
@@ -328,9 +328,9 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         {
             base.OnMouseMove(e);
 
-            if (changed)
+            if (dragging)
             {
-                float y = (float)(e.Y - rectBar.Y - radiusBar) / (rectBar.Height - 1 - 2 * radiusBar) * (maxValue - minValue);
+                float y = (e.Y - rectBar.Y - radiusBar) / (rectBar.Height - 1 - 2 * radiusBar) * (maxValue - minValue);
 
                 Value = (byte)Math.Max(minValue, Math.Min(maxValue, (maxValue - y)));
             }
@@ -354,7 +354,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         private void btn_Up_Click(object sender, EventArgs e)
         {
             // The sum is an int, so 253 + 5 cannot wrap before Max caps it.
-            this.Value = (byte)Math.Min((int)Max, this.Value + 5);
+            this.Value = (byte)Math.Min(Max, this.Value + 5);
             if (OnlyUpdateValueOnMouseUp)
                 OnValueChanged(null);
         }
@@ -363,7 +363,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         {
             // The difference is an int and may go negative; Math.Max with Min keeps it in byte
             // range.
-            this.Value = (byte)Math.Max((int)minValue, this.Value - 5);
+            this.Value = (byte)Math.Max(minValue, this.Value - 5);
             if (OnlyUpdateValueOnMouseUp)
                 OnValueChanged(null);
         }
@@ -384,7 +384,7 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
             base.OnMouseWheel(e);
             // One notch is 120 and moves the value by 5; partial deltas round to 0. The sum is an
             // int, clamped to Min..Max as the buttons do, so it cannot wrap past 0 or 255.
-            this.Value = (byte)Math.Max((int)minValue, Math.Min((int)maxValue, this.Value + e.Delta / 120 * 5));
+            this.Value = (byte)Math.Max(minValue, Math.Min(maxValue, this.Value + e.Delta / 120 * 5));
         }
         #endregion
 
