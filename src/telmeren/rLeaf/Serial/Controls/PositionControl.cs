@@ -10,7 +10,7 @@ namespace telmeren.rLeaf.Serial.Controls
     /// </summary>
     public class PositionControl : UserControl
     {
-        private bool bDesignView = true;
+        private bool showTarget = true;
         public delegate void TargetChanged_EventHandler(object sender, EventArgs e);
         public event TargetChanged_EventHandler TargetChanged;
         protected void OnTargetChanged()
@@ -38,10 +38,10 @@ namespace telmeren.rLeaf.Serial.Controls
         }
         public bool ShowTarget
         {
-            get { return bDesignView; }
+            get { return showTarget; }
             set
             {
-                bDesignView = value;
+                showTarget = value;
                 SetValues();
             }
         }
@@ -136,7 +136,7 @@ namespace telmeren.rLeaf.Serial.Controls
                 // e.Y is relative to the target bar, whose top sits at the current target, so
                 // moving the pointer above it raises the target. On a 256-pixel slider, an e.Y of
                 // -32 adds 12.5. Range clamping is left to the Target setter.
-                this.Target -= (float)(1.0 * (e.Y / (double)panel_Slider.Height) * 100);
+                this.Target -= (float)(e.Y / (double)panel_Slider.Height * 100);
             }
         }
         /// <summary>
