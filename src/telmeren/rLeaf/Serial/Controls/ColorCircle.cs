@@ -72,7 +72,7 @@ namespace telmeren.rLeaf.Serial.Controls
             // to Value stops it. An unchanged result does nothing, so no event or repaint follows.
             set
             {
-                int clamped = (int)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
+                int clamped = (int)Math.Max(ValueMin, Math.Min(value, ValueMax));
                 if (clamped != valueTarget)
                 {
                     valueTarget = clamped;
@@ -88,7 +88,7 @@ namespace telmeren.rLeaf.Serial.Controls
             get => this.value;
             set
             {
-                int clamped = (int)Math.Max(ValueMin, Math.Min((float)value, ValueMax));
+                int clamped = (int)Math.Max(ValueMin, Math.Min(value, ValueMax));
                 if (clamped != this.value)
                 {
                     this.value = clamped;

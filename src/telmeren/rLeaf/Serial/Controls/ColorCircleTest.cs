@@ -130,8 +130,8 @@ namespace telmeren.rLeaf.Serial.Controls
             this.colorCircle.Name = "colorCircle1";
             this.colorCircle.Size = new System.Drawing.Size(209, 209);
             this.colorCircle.TabIndex = 4;
-            this.colorCircle.Value = ((byte)(50));
-            this.colorCircle.ValueTarget = ((byte)(90));
+            this.colorCircle.Value = 50;
+            this.colorCircle.ValueTarget = 90;
             // 
             // ColorCircleTest
             // 
