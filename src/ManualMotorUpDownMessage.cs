@@ -16,32 +16,32 @@ internal sealed class ManualMotorUpDownMessage : Message
         {
             case 8:
                 {
-                    byte[] array = new byte[16];
-                    byte[] array2 = new byte[16];
+                    byte[] up = new byte[16];
+                    byte[] down = new byte[16];
                     for (int i = 0; i < 8; i++)
                     {
-                        array[i] = ((status[i] == MotorStatus.UP) ? (byte)1 : (byte)0);
+                        up[i] = ((status[i] == MotorStatus.UP) ? (byte)1 : (byte)0);
                         // With 8 motors, slots 8–15 repeat slots 0–7, so motor 3 UP sets bytes 3
                         // and 11.
-                        array[8 + i] = array[i];
-                        array2[i] = ((status[i] == MotorStatus.DOWN) ? (byte)1 : (byte)0);
-                        array2[8 + i] = array2[i];
+                        up[8 + i] = up[i];
+                        down[i] = ((status[i] == MotorStatus.DOWN) ? (byte)1 : (byte)0);
+                        down[8 + i] = down[i];
                     }
-                    Array.Copy(array, 0, Body, 0, array.Length);
-                    Array.Copy(array2, 0, Body, array.Length, array2.Length);
+                    Array.Copy(up, 0, Body, 0, up.Length);
+                    Array.Copy(down, 0, Body, up.Length, down.Length);
                     break;
                 }
             case 16:
                 {
-                    byte[] array = new byte[16];
-                    byte[] array2 = new byte[16];
+                    byte[] up = new byte[16];
+                    byte[] down = new byte[16];
                     for (int j = 0; j < 16; j++)
                     {
-                        array[j] = ((status[j] == MotorStatus.UP) ? (byte)1 : (byte)0);
-                        array2[j] = ((status[j] == MotorStatus.DOWN) ? (byte)1 : (byte)0);
+                        up[j] = ((status[j] == MotorStatus.UP) ? (byte)1 : (byte)0);
+                        down[j] = ((status[j] == MotorStatus.DOWN) ? (byte)1 : (byte)0);
                     }
-                    Array.Copy(array, 0, Body, 0, array.Length);
-                    Array.Copy(array2, 0, Body, array.Length, array2.Length);
+                    Array.Copy(up, 0, Body, 0, up.Length);
+                    Array.Copy(down, 0, Body, up.Length, down.Length);
                     break;
                 }
             // Only 8 or 16 motors are accepted.

@@ -9,8 +9,7 @@ internal sealed class NewTargetsMessage : Message
         Command = Command.NEW_TARGETS;
         // Only bytes 0–15 are written; bytes 16–31 always stay 0.
         Body = new byte[32];
-        int num = targets.Length;
-        switch (num)
+        switch (targets.Length)
         {
             case 8:
                 Body[0] = targets[0];
