@@ -63,7 +63,6 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                 if (this.value > maxValue)
                 {
                     this.value = maxValue;
-                    Invalidate();
                 }
                 this.UpdateSliderRectPos();
                 this.Invalidate();
@@ -79,7 +78,6 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
                 if (this.value < minValue)
                 {
                     this.value = minValue;
-                    Invalidate();
                 }
                 this.UpdateSliderRectPos();
                 this.Invalidate();
