@@ -110,12 +110,13 @@ namespace telmeren.rLeaf.Serial.Controls.Simple
         {
             if (Loaded == false)
             {
+                const string searching = " (Searching for connected Arduinos...)";
                 this.Enabled = false;
-                this.Text += " (Searching for connected Arduinos...)";
+                this.Text += searching;
                 this.Reset();
-                int separatorIndex = this.Text.IndexOf(" (Searching for connected Arduinos...)");
-                if (separatorIndex >= 0)
-                    this.Text = this.Text.Remove(separatorIndex);
+                int searchingIndex = this.Text.IndexOf(searching);
+                if (searchingIndex >= 0)
+                    this.Text = this.Text.Remove(searchingIndex);
                 this.Enabled = true;
             }
         }
